@@ -847,7 +847,7 @@ namespace AlriMex
 			{
 				vysledek = (SnizeniPM10_H11cast2(xk, z_W) + SnizeniPM10_Hnad11_koef(xk, z_W) * (y_H - 11d)) * jl_W20_cast2(xk, y_H) * koef - korekce;
 				if (vysledek < 0d)
-					vysledek = SnizeniPM10_H11cast2(xk, z_W) * jlBlizko * koef - korekce;
+					vysledek = SnizeniPM10_H11cast2(xk, z_W) * jl_W20_cast2(xk, y_H) * koef - korekce;
 			}
 			return vysledek;
 		}
