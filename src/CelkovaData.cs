@@ -330,7 +330,7 @@ namespace AlriMex
         {
             using (StreamWriter writer = new StreamWriter(new FileStream(soubor, FileMode.Create, FileAccess.ReadWrite), Encoding.Default))
             {
-                string vyslednyRadek = "W,H,p,d,h,j";
+                string vyslednyRadek = "W;H;p;d;h;j";
                 writer.WriteLine(vyslednyRadek);
                 for (int i = 0; i < VstupniRadkyDat.Count; ++i)
                 {
@@ -507,11 +507,8 @@ namespace AlriMex
                     {
 
                         string s;
-
-                        VstupniRadkyDat.Clear();
-                        Vysledky_MaximalniSnizeni.Clear();
-                        Vysledky_PrumerneSnizeni.Clear();
-                        Ruzice_8 = new VetrnaRuzice("", "", "", "", "", "", "", "");
+                        // stará data se smažou, až když se načtou všechny řádky
+                        List<JedenRadekDat> nacteneRadky = new List<JedenRadekDat>();
 
                         // hlavička
                         s = reader.ReadLine();
@@ -519,14 +516,21 @@ namespace AlriMex
 
                         while ((s = reader.ReadLine()) != null)
                         {
+                            if (s.Trim().Length == 0) continue; // prázdný řádek
                             rozparsovano = s.Split(";".ToCharArray());
-                            PridatRadekDat(new JedenRadekDat(rozparsovano[0], 
+                            nacteneRadky.Add(new JedenRadekDat(rozparsovano[0], 
                                                              rozparsovano[1], 
                                                              rozparsovano[2], 
                                                              rozparsovano[3], 
                                                              rozparsovano[4], 
                                                              rozparsovano[5]));
                         }
+
+                        VstupniRadkyDat.Clear();
+                        Vysledky_MaximalniSnizeni.Clear();
+                        Vysledky_PrumerneSnizeni.Clear();
+                        Ruzice_8 = new VetrnaRuzice("", "", "", "", "", "", "", "");
+                        nacteneRadky.ForEach(PridatRadekDat);
                     }
                     catch (Exception)
                     {
@@ -699,6 +703,8 @@ namespace AlriMex
         {
             StreamWriter xml;
             xml = new StreamWriter(soubor, false, Encoding.UTF8);
+            try
+            {
             xml.WriteLine("<?xml version=\"1.0\"?>");
             xml.WriteLine("<Workbook xmlns=\"urn:schemas-microsoft-com:office:spreadsheet\" xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\">");
             string nazev;
@@ -758,7 +764,12 @@ namespace AlriMex
             xml.WriteLine("</Table>");
             xml.WriteLine("</Worksheet>");
             xml.WriteLine("</Workbook>");
-            xml.Close();
+            }
+            finally
+            {
+                // soubor se zavře i při chybě
+                xml.Close();
+            }
 
             return 1;
         }
