@@ -637,7 +637,7 @@ namespace AlriMex
 
 		public static double RadianNaStupne(double radian)
 		{
-			return radian * 57.29577951308232;
+			return radian * (180d / Math.PI);
 		}
 
 		public static void VypocistAzimut(JedenBod bodA, JedenBod bodB, ref double azimut, ref double vzdalenost)
