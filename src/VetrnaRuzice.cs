@@ -145,12 +145,12 @@ namespace AlriMex
             }
             else if (stupen >= 90 && stupen < 135)
             {
-                vysledek = (Vypocty.interpolace_Z_ZS(stupen, SmerZ) + Vypocty.interpolace_ZS_Z(stupen, SmerSZ));
+                vysledek = (Vypocty.interpolace_Z_SZ(stupen, SmerZ) + Vypocty.interpolace_SZ_Z(stupen, SmerSZ));
 
             }
             else if (stupen >= 135 && stupen < 180)
             {
-                vysledek = (Vypocty.interpolace_ZS_S(stupen, SmerSZ) + Vypocty.interpolace_S_ZS(stupen, SmerS));
+                vysledek = (Vypocty.interpolace_SZ_S(stupen, SmerSZ) + Vypocty.interpolace_S_SZ(stupen, SmerS));
 
             }
 

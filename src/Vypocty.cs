@@ -921,22 +921,22 @@ namespace AlriMex
 			return (stupen / 45d - 1d) * (hodnota / 45d);
 		}
 
-		public static double interpolace_Z_ZS(double stupen, double hodnota)
+		public static double interpolace_Z_SZ(double stupen, double hodnota)
 		{
 			return (3d - stupen / 45d) * (hodnota / 45d);
 		}
 
-		public static double interpolace_ZS_Z(double stupen, double hodnota)
+		public static double interpolace_SZ_Z(double stupen, double hodnota)
 		{
 			return (stupen / 45d - 2d) * (hodnota / 45d);
 		}
 
-		public static double interpolace_ZS_S(double stupen, double hodnota)
+		public static double interpolace_SZ_S(double stupen, double hodnota)
 		{
 			return (4d - stupen / 45d) * (hodnota / 45d);
 		}
 
-		public static double interpolace_S_ZS(double stupen, double hodnota)
+		public static double interpolace_S_SZ(double stupen, double hodnota)
 		{
 			return (stupen / 45d - 3d) * (hodnota / 45d);
 		}
