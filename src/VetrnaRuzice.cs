@@ -107,7 +107,7 @@ namespace AlriMex
         public double SmerSSZ { get { return _smerSSZ; } set { _smerSSZ = value; } }
 
 
-        public double interpolaceVetrneRuzice_2(int stupen)
+        public double interpolaceVetrneRuzice(int stupen)
         {
             // tato metoda vraci procentuální zastoupení směru ve větrné ruzice
             // nejprve zjistí úhel, kde orientace je zkoumána, potom se zeptá metody přesně dané pro dané pásmo, na jaké procento zastoupení je daný směr ve větrné růžici zastoupen

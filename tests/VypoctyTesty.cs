@@ -90,9 +90,9 @@ namespace AlriMex
             double[] smery = { r8.SmerJ, r8.SmerJZ, r8.SmerZ, r8.SmerSZ, r8.SmerS, r8.SmerSV, r8.SmerV, r8.SmerJV };
             for (int i = 0; i < 8; ++i)
             {
-                Assert.Equal(smery[i] / 45, r8.interpolaceVetrneRuzice_2(i * 45), 10);
+                Assert.Equal(smery[i] / 45, r8.interpolaceVetrneRuzice(i * 45), 10);
             }
-            Assert.Equal(r8.SoucetSmeru_8(), Enumerable.Range(0, 360).Sum(s => r8.interpolaceVetrneRuzice_2(s)), 9);
+            Assert.Equal(r8.SoucetSmeru_8(), Enumerable.Range(0, 360).Sum(s => r8.interpolaceVetrneRuzice(s)), 9);
         }
 
         [Fact]
