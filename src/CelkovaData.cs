@@ -229,7 +229,7 @@ namespace AlriMex
                     }
                 }
 
-                XmlNode node2 = null;
+                XmlNode subNodeRadek = null;
                 XmlAttribute atribut = null;
 
                 if (azimuty)
@@ -284,33 +284,33 @@ namespace AlriMex
 
                 for (int i = 0; i < VstupniRadkyDat.Count; ++i)
                 {
-                    node2 = doc.CreateNode(XmlNodeType.Element, XML_Radek + i, null);
+                    subNodeRadek = doc.CreateNode(XmlNodeType.Element, XML_Radek + i, null);
 
                     atribut = doc.CreateAttribute(XML_Radek_SirkaBariery_W);
                     atribut.Value = VstupniRadkyDat[i].SirkaBariery_W.ToString();
-                    node2.Attributes.Append(atribut);
+                    subNodeRadek.Attributes.Append(atribut);
 
                     atribut = doc.CreateAttribute(XML_Radek_VyskaBariery_H);
                     atribut.Value = VstupniRadkyDat[i].VyskaBariery_H.ToString();
-                    node2.Attributes.Append(atribut);
+                    subNodeRadek.Attributes.Append(atribut);
 
                     atribut = doc.CreateAttribute(XML_Radek_PruhlednostBariery_p);
                     atribut.Value = VstupniRadkyDat[i].PruhlednostBariery_p.ToString();
-                    node2.Attributes.Append(atribut);
+                    subNodeRadek.Attributes.Append(atribut);
 
                     atribut = doc.CreateAttribute(XML_Radek_Vzdalenost_d);
                     atribut.Value = VstupniRadkyDat[i].Vzdalenost_d.ToString();
-                    node2.Attributes.Append(atribut);
+                    subNodeRadek.Attributes.Append(atribut);
 
                     atribut = doc.CreateAttribute(XML_Radek_ReferencniHladina_h);
                     atribut.Value = VstupniRadkyDat[i].ReferencniHladina_h.ToString();
-                    node2.Attributes.Append(atribut);
+                    subNodeRadek.Attributes.Append(atribut);
 
                     atribut = doc.CreateAttribute(XML_Radek_ZastoupeniJehlicnanu_J);
                     atribut.Value = VstupniRadkyDat[i].ZastoupeniJehlicnanu_J.ToString();
-                    node2.Attributes.Append(atribut);
+                    subNodeRadek.Attributes.Append(atribut);
 
-                    hlavicka.AppendChild(node2);
+                    hlavicka.AppendChild(subNodeRadek);
                 }
                 doc.Save(soubor);
                 return 1;
@@ -585,13 +585,13 @@ namespace AlriMex
             this.VstupniRadkyDat.Add(novy);
 
 
-            JedenRadekVysledku x = new JedenRadekVysledku(novy);
-            novy.OdkazMaxSnizeni = x;
-            this.Vysledky_MaximalniSnizeni.Add(x);
+            JedenRadekVysledku maxSnizeni = new JedenRadekVysledku(novy);
+            novy.OdkazMaxSnizeni = maxSnizeni;
+            this.Vysledky_MaximalniSnizeni.Add(maxSnizeni);
 
-            JedenRadekVysledku y = new JedenRadekVysledku(novy);
-            novy.OdkazPrumSnizeni = y;
-            this.Vysledky_PrumerneSnizeni.Add(y);
+            JedenRadekVysledku prumSnizeni = new JedenRadekVysledku(novy);
+            novy.OdkazPrumSnizeni = prumSnizeni;
+            this.Vysledky_PrumerneSnizeni.Add(prumSnizeni);
         }
 
         public void PridatRadekDat(string sirkaBariery_W,
