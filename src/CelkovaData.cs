@@ -635,7 +635,6 @@ namespace AlriMex
         /// <returns></returns>
         public int UlozitVysledkyDoCSV(string soubor, bool azimuty)
         {
-            int pocetRadkuUlozeno = 0;
             using (StreamWriter writer = new StreamWriter(new FileStream(soubor, FileMode.Create, FileAccess.ReadWrite), Encoding.Default))
             {
                 string vyslednyRadek;
@@ -679,7 +678,6 @@ namespace AlriMex
                         vyslednyRadek = vyslednyRadek.Substring(0, vyslednyRadek.Length - 1); // odstranění středníku na konci
 
                         writer.WriteLine(vyslednyRadek);
-                        pocetRadkuUlozeno += 1;
                     }
                     catch (Exception)
                     {
